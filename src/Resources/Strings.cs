@@ -15,6 +15,10 @@ namespace Olymp.Plugins.ExternalPlaylist.Resources
 
         public const string IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_LINK_TO_ITUNES_AND_WMP = "IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_LINK_TO_ITUNES_AND_WMP";
 
+        public const string IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_AUTO_ADD_FOLDER = "IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_AUTO_ADD_FOLDER";
+
+        public const string IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_TRIAL_NOTE = "IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_TRIAL_NOTE";
+
         public const string IDS_EXTERNALPLAYLISTPLUGIN_TOOLTIP_WMP = "IDS_EXTERNALPLAYLISTPLUGIN_TOOLTIP_WMP";
 
         public const string IDS_EXTERNALPLAYLISTPLUGIN_TOOLTIP_ITUNES = "IDS_EXTERNALPLAYLISTPLUGIN_TOOLTIP_ITUNES";
@@ -43,6 +47,18 @@ namespace Olymp.Plugins.ExternalPlaylist.Resources
         public static string IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_LINK_TO_ITUNES_AND_WMP
         {
             get { return StringLoader.LoadString("IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_LINK_TO_ITUNES_AND_WMP"); }
+        }
+
+        [SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        public static string IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_AUTO_ADD_FOLDER
+        {
+            get { return StringLoader.LoadString("IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_AUTO_ADD_FOLDER"); }
+        }
+
+        [SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        public static string IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_TRIAL_NOTE
+        {
+            get { return StringLoader.LoadString("IDS_EXTERNALPLAYLISTPLUGIN_OPTIONDLG_TRIAL_NOTE"); }
         }
 
         /// <summary>
