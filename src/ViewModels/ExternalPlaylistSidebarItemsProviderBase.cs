@@ -124,18 +124,18 @@ namespace Olymp.Plugins.ExternalPlaylist.ViewModels
                                                                                                    if (listNew != null &&
                                                                                                        listAdd != null)
                                                                                                    {
-                                                                                                       // listNew is normal and listAdd is auto, ignore.
+                                                                                                       // listNew is normal and listAdd is auto, count it: auto lists go after the normal lists.
                                                                                                        if (listNew.IsAutoPlaylist == false &&
                                                                                                            listAdd.IsAutoPlaylist)
                                                                                                        {
-                                                                                                           return false;
+                                                                                                           return true;
                                                                                                        }
                                                                                                        // listNew is auto and listAdd is normal, just put it before the auto list.
                                                                                                        if (listNew.IsAutoPlaylist &&
                                                                                                            listAdd.IsAutoPlaylist ==
                                                                                                            false)
                                                                                                        {
-                                                                                                           return true;
+                                                                                                           return false;
                                                                                                        }
                                                                                                    }
                                                                                                        
